@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class Enddemo : MonoBehaviour {
+	
+	public GUISkin customSkin;
+	public Font pauseMenuFont;
+	public string mainMenuSceneName;
+	
+	public Texture blackTexture;
+	public float alphaFadeValue;
+	
+    void OnGUI()
+ {  	
+ 	//initial delay
+ 	if (Time.timeSinceLevelLoad > 5){
+ 		Vector3 position = transform.position;
+ 		position.y += 0.05f * Time.deltaTime;//moves up 0.05 units/sec
+ 		transform.position = position;
+ 	}
+ 	//start fade above a height of 2
+ 	if (transform.position.y > 2){
+ 		alphaFadeValue = Mathf.Clamp01(transform.position.y - 2);//fades to black
+ 		AudioListener.volume = Mathf.Clamp01(3 - transform.position.y);//fades out music, although could be bad
+ 	}
+ 	//screen to black, load the scene
+ 	if (transform.position.y > 3) Application.LoadLevel(1);
+ 	
+ 	GUI.skin = customSkin;
+ 	GUI.skin.box.font = pauseMenuFont;
+ 	GUI.skin.button.font = pauseMenuFont;
+ 	
+    	// Tints the full-screen texture black with the current fade alpha.
+    	GUI.color = new Color(0,0,0,alphaFadeValue);//set up the background alpha
+      	GUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height),blackTexture);//draw the fade background
+ 	
+ 	//credits and stuff
+    GetComponent<GUIText>().text = "Congratulations!\nYou've completed\nCosmicube Lite.\nTest your skills with the full\nversion on the App Store.\n\n\n\n\n\n\n\n\n\n\ndesigned and created by\nAlex Morgan\nJamie Lee\n\n"+
+    								" Music by \n Alex Morgan\n\n"+
+    								"thanks, casey, for the cookies!";
+  }
+
+	void Transition()
+	{
+	}
+}

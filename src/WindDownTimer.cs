@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class WindDownTimer : MonoBehaviour {
+
+	public int Seconds;
+	public int Minutes;
+	public float WindDownEffect = 5999;//number equals highest score
+	public Transform Goal;
+
+	private bool Tapped = false;
+
+	void Update () {
+	//Score from timer
+		Component GoalLScript = Goal.GetComponent ("GoalLightScript");
+		Component Background = GoalLScript.GetComponent ("StartCounter");
+		
+		// Nothing changes before the first tap.
+		if(Input.GetMouseButtonUp(0)) Tapped = true;
+		if (Tapped){
+			if (WindDownEffect > 0){
+				// Counts 5999 down to zero over about 2.5 seconds, shown as minutes and seconds.
+				WindDownEffect -= 5999 * (Time.deltaTime/2.5f) ;
+			    Minutes = (int)(WindDownEffect / 60);
+			    Seconds = (int)(WindDownEffect - (Minutes*60));
+		    } else {
+			    WindDownEffect = 0;
+			    Minutes = 0;
+			    Seconds = 0;
+		    }
+				
+			// After four seconds, and until the goal script gains StartCounter, elapsed play time
+			// replaces the wind-down; seconds are measured from six and clamped to 0 to 60.
+			if((Time.timeSinceLevelLoad >= 4) && !Background){
+		    	Minutes = (int)((Time.timeSinceLevelLoad - 4)/ 60);
+		 		Seconds = (int)Mathf.Clamp((Time.timeSinceLevelLoad) - (Minutes * 60 + 6), 0, 60) ;
+	 		}
+			(gameObject.GetComponent(typeof(TextMesh)) as TextMesh).text = Minutes.ToString("00") + "m " + Seconds.ToString("00") + "s" ;
+		}
+	}
+}
