@@ -63,11 +63,11 @@ public class GoalLightScript : MonoBehaviour
 			if (alphaFadeValue < 0f)
 			{
 				alphaFadeValue = 0f;
+				Started = false;
 				// Time freezes when the fade ends without a click since the level loaded. Once a
 				// click is seen, the fade ends without freezing.
 				if (!Tapped)
 				{
-					Started = false;
 					Time.timeScale = 0f;
 				}
 			}

@@ -11,6 +11,17 @@ public class InstableBlockScript : MonoBehaviour
 	public Transform Explosion;
 
 	/// <summary>
+	/// While the ball is on the block, Timer follows the clip's progress in game time.
+	/// </summary>
+	public virtual void Update()
+	{
+		if (Timing)
+		{
+			Timer += Time.deltaTime;
+		}
+	}
+
+	/// <summary>
 	/// Playback continues from Timer, so each touch resumes where the pose was held.
 	/// </summary>
 	public virtual void OnTriggerEnter()

@@ -11,7 +11,7 @@ public class ScoreCalculator : MonoBehaviour {
 	void Update () {
 	//Score from timer
 		Component GoalLScript = Goal.GetComponent ("GoalLightScript");
-		Component Background = GoalLScript.GetComponent ("StartCounter");
+		bool Background = ((GoalLightScript)GoalLScript).StartCounter;
 		
 		// Opening count from 9999 down to 5000 over about three seconds.
 		if(ScoreFL > 5000) ScoreFL -= 4999 * (Time.deltaTime/3); 

@@ -33,6 +33,30 @@ public partial class SwitchBlockLightScript : MonoBehaviour
             {
                 owner = self_;
             }
+
+            /// <summary>
+            /// Lights the block for one second; a touch while it is lit does nothing.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 0:
+                        if (!owner.LightOn)
+                        {
+                            owner.LightOn = true;
+                            owner.animation.Play("SwitchBlockLightOn");
+                            return Yield(2, new WaitForSeconds(1));
+                        }
+                        break;
+                    case 2:
+                        owner.animation.Play("SwitchBlockLightOff");
+                        owner.LightOn = false;
+                        break;
+                }
+                _state = 1;
+                return false;
+            }
         }
     }
 

@@ -11,6 +11,17 @@ public class TimedInstableBlockScript : MonoBehaviour
 	public Transform Explosion;
 
 	/// <summary>
+	/// While the ball is on the block, Timer follows the clip's progress in game time.
+	/// </summary>
+	public virtual void Update()
+	{
+		if (Timing)
+		{
+			Timer += Time.deltaTime;
+		}
+	}
+
+	/// <summary>
 	/// Playback resumes from Timer rather than restarting.
 	/// </summary>
 	public virtual void OnTriggerEnter()

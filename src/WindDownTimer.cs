@@ -12,7 +12,7 @@ public class WindDownTimer : MonoBehaviour {
 	void Update () {
 	//Score from timer
 		Component GoalLScript = Goal.GetComponent ("GoalLightScript");
-		Component Background = GoalLScript.GetComponent ("StartCounter");
+		bool Background = ((GoalLightScript)GoalLScript).StartCounter;
 		
 		// Nothing changes before the first tap.
 		if(Input.GetMouseButtonUp(0)) Tapped = true;
@@ -28,10 +28,11 @@ public class WindDownTimer : MonoBehaviour {
 			    Seconds = 0;
 		    }
 				
-			// After four seconds, and until the goal script gains StartCounter, elapsed play time
-			// replaces the wind-down; seconds are measured from six and clamped to 0 to 60.
+			// After four seconds, and while the goal script's StartCounter is not set, elapsed play
+			// time replaces the wind-down; minutes and seconds are measured from six, seconds
+			// clamped to 0 to 60.
 			if((Time.timeSinceLevelLoad >= 4) && !Background){
-		    	Minutes = (int)((Time.timeSinceLevelLoad - 4)/ 60);
+		    	Minutes = (int)((Time.timeSinceLevelLoad - 6)/ 60);
 		 		Seconds = (int)Mathf.Clamp((Time.timeSinceLevelLoad) - (Minutes * 60 + 6), 0, 60) ;
 	 		}
 			(gameObject.GetComponent(typeof(TextMesh)) as TextMesh).text = Minutes.ToString("00") + "m " + Seconds.ToString("00") + "s" ;
