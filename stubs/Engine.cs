@@ -48,28 +48,25 @@ namespace UnityEngine
             Time.deltaTime = FrameTime * Time.timeScale;
             clock += Time.deltaTime;
             levelTime += Time.deltaTime;
-            var live = new List<MonoBehaviour>();
-            foreach (var g in objects)
-                foreach (var c in g.components)
-                    if (c is MonoBehaviour b) live.Add(b);
+            var live = Behaviours(objects);
             foreach (var b in live)
-                if (!b.started && Awake(b))
+                if (!b.started && Active(b))
                 {
                     b.started = true;
                     Send(b, "Start");
                 }
-            foreach (var b in live) if (Awake(b)) Send(b, "Update");
+            foreach (var b in live) if (Active(b)) Send(b, "Update");
             if (Time.deltaTime > 0)
-                foreach (var b in live) if (Awake(b)) Send(b, "FixedUpdate");
+                foreach (var b in live) if (Active(b)) Send(b, "FixedUpdate");
             foreach (var r in routines.ToArray())
                 if (clock >= r.due - 1e-6)
                 {
                     routines.Remove(r);
-                    if (Awake(r.owner)) Run(r.owner, r.routine);
+                    if (Active(r.owner)) Run(r.owner, r.routine);
                 }
             GUI.drawn.Clear();
             foreach (var b in live)
-                if (Awake(b))
+                if (Active(b))
                 {
                     GUI.color = new Color(1, 1, 1, 1);
                     GUI.skin = null;
@@ -89,11 +86,21 @@ namespace UnityEngine
         /// <summary>The ball enters or leaves the trigger of target.</summary>
         public static void Trigger(GameObject target, bool enter)
         {
-            foreach (var c in target.components.ToArray())
-                if (c is MonoBehaviour b && Awake(b)) Send(b, enter ? "OnTriggerEnter" : "OnTriggerExit", new object[] { null });
+            foreach (var b in Behaviours(new[] { target }))
+                if (Active(b)) Send(b, enter ? "OnTriggerEnter" : "OnTriggerExit", new object[] { null });
         }
 
-        static bool Awake(MonoBehaviour b) => b && b.enabled && b.gameObject.active;
+        /// <summary>The scripts on these objects, as they stand now.</summary>
+        static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> from)
+        {
+            var found = new List<MonoBehaviour>();
+            foreach (var g in from)
+                foreach (var c in g.components)
+                    if (c is MonoBehaviour b) found.Add(b);
+            return found;
+        }
+
+        static bool Active(MonoBehaviour b) => b && b.enabled && b.gameObject.active;
 
         static void Load(int index, bool first)
         {
@@ -104,9 +111,8 @@ namespace UnityEngine
             events.Add("load " + index + " " + scenes[index].name);
             scenes[index].build();
             if (first) return;
-            foreach (var g in objects.ToArray())
-                foreach (var c in g.components.ToArray())
-                    if (c is MonoBehaviour b && Awake(b)) Send(b, "OnLevelWasLoaded", index);
+            foreach (var b in Behaviours(objects))
+                if (Active(b)) Send(b, "OnLevelWasLoaded", index);
         }
 
         static void Remove(Object o)
