@@ -79,7 +79,7 @@ public static class Game
         Make("Camera Follow", typeof(BallFollower));
         Make("Ring");
         Make("Ring Follower", typeof(RingFollower));
-        Make("Text_Level", typeof(GUIText), typeof(GuiTextOpaqueColorCopy), typeof(GameLevel));
+        Make("Text_Level", typeof(GUIText), typeof(GameLevel));
         Make("Text_Counter", typeof(GUIText), typeof(GuiTextColorTint), typeof(GameStartCounter));
         Make("Particle System", typeof(ParticleSystem), typeof(Renderer));
         Make("Time", typeof(TextMesh), typeof(WindDownTimer)).transform.position = new Vector3(0, 0, 5);
@@ -90,6 +90,7 @@ public static class Game
         Make("GUI", typeof(Animation), typeof(GuiAnimation));
         Make("Tip", typeof(GUITexture), typeof(Tipsfollow), typeof(GuiTextureColorSync));
         Make("Hint", typeof(GUIText), typeof(GuiTextColorCopy));
+        Make("Opaque Hint", typeof(GUIText), typeof(GuiTextOpaqueColorCopy));
         Make("Overlay", typeof(attachtomaincamera));
         Make("Detached", typeof(guicameradetach)).transform.parent = camera.transform;
         Make("Keep Awake", typeof(ScreenKeepAwake));
@@ -203,6 +204,9 @@ public static class Game
         {
             if (shown.guiText && shown.guiText.enabled)
                 screen.Append(FormattableString.Invariant($"  GUIText {shown.name}: \"{shown.guiText.text}\" alpha {shown.guiText.material.color.a:0.##}\n"));
+            var texture = shown.GetComponent<GUITexture>();
+            if (texture && texture.enabled)
+                screen.Append(FormattableString.Invariant($"  GUITexture {shown.name}: alpha {texture.color.a:0.##}\n"));
             if (shown.GetComponent<TextMesh>())
                 screen.Append($"  TextMesh {shown.name}: \"{shown.GetComponent<TextMesh>().text}\"\n");
         }

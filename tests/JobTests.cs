@@ -103,6 +103,7 @@ public class JobTests : GameTest
         Assert.Equal("Go!", Get<GUIText>("Text_Counter").text);
         Do("wait 1");
         Assert.True(Get<GUITexture>("Tip").enabled);
+        Assert.Equal(0, Get<GUIText>("Text_Level").material.color.a);
     }
 
     [Fact]
@@ -392,7 +393,7 @@ public class JobTests : GameTest
         Get<Renderer>("GoalBlock").material.color = new Color(1, 0.5f, 0, 0.5f);
         Do("wait 0.1");
         Assert.Equal(new Color(1, 0.5f, 0, 0.5f), Get<GUIText>("Hint").material.color);
-        Assert.Equal(new Color(1, 0.5f, 0, 1), Get<GUIText>("Text_Level").material.color);
+        Assert.Equal(new Color(1, 0.5f, 0, 1), Get<GUIText>("Opaque Hint").material.color);
         Assert.Equal(new Color(0.875f, 0.75f, 1, 0.875f), Get<GUIText>("Text_Counter").material.color);
         Assert.Equal(new Color(0.625f, 0.5f, 0.75f, 0.25f), Get<GUITexture>("Tip").color);
     }
