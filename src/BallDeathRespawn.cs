@@ -48,7 +48,7 @@ public class BallDeathRespawn : MonoBehaviour
         if (!(Timer <= 0))
         {
             Timer -= 1 * Time.deltaTime;
-            if (!(Timer >= 5f))
+            if (!(Timer >= 5f) && alphaFadeValue < 1)
             {
                 if (objDeathEffect.particleEmitter.emit == true)
                 {
@@ -57,7 +57,7 @@ public class BallDeathRespawn : MonoBehaviour
 
                 alphaFadeValue = 5f - Timer;
                 // At Timer 4 the screen is fully black, so the life is taken and the scene
-                // reloaded; Timer never reaches 0 here.
+                // reloaded; the fade stays at 1, so later steps before the load take no more.
                 if (!(alphaFadeValue < 1))
                 {
                     alphaFadeValue = 1;

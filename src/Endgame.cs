@@ -11,8 +11,8 @@ public class Endgame : MonoBehaviour {
 	
     void OnGUI()
  {  	
- 	//initial delay
- 	if (Time.timeSinceLevelLoad > 5){
+ 	//initial delay; moves once a frame, at the repaint
+ 	if (Time.timeSinceLevelLoad > 5 && Event.current.type == EventType.Repaint){
  		Vector3 position = transform.position;
  		position.y += 0.05f * Time.deltaTime;//moves up 0.05 units/sec
  		transform.position = position;

@@ -255,8 +255,9 @@ public class LevelsMenu : MonoBehaviour
 				}
 			}
 		}
-		// Volume drops by one per second while quitting. The level-select scene sets it back to 1.
-		if (Quitting)
+		// Volume drops by one per second while quitting, once a frame at the repaint. The
+		// level-select scene sets it back to 1.
+		if (Quitting && Event.current.type == EventType.Repaint)
 		{
 			AudioListener.volume -= 1 * Time.deltaTime;
 		}

@@ -99,9 +99,10 @@ public class MainMenuMenu : MonoBehaviour
         GUI.skin = customSkinMed;
         if (Started)
         {
-            // Fade-in from black: alpha drops 0.5 per second, so it clears in about 2 seconds
-            // starting from 1.
-            alphaFadeValue -= 0.5f*Time.deltaTime;
+            // Fade-in from black: alpha drops 0.5 per second, once a frame at the repaint, so it
+            // clears in about 2 seconds starting from 1.
+            if (Event.current.type == EventType.Repaint)
+                alphaFadeValue -= 0.5f*Time.deltaTime;
             if (!(alphaFadeValue > 0))
             {
                 Started = false;

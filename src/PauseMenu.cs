@@ -53,7 +53,10 @@ public class PauseMenu : MonoBehaviour
         if (pauseEnabled == pausable)
         {
             if (GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 - 100, 250f, 50f), "Main Menu"))
+            {
+                Time.timeScale = 1f;
                 Application.LoadLevel(mainMenuSceneName);
+            }
             if (GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 - 50, 250f, 50f), "Level Select"))
             {
                 pauseEnabled = false;

@@ -47,7 +47,7 @@ public class balldeath : MonoBehaviour
         if (!(Timer <= 0))
         {
             Timer -= 1 * Time.deltaTime;
-            if (!(Timer >= 5f))
+            if (!(Timer >= 5f) && alphaFadeValue < 1)
             {
                 if (objDeathEffect.particleEmitter.emit == true)
                 {
@@ -59,8 +59,8 @@ public class balldeath : MonoBehaviour
                 if (!(alphaFadeValue < 1))
                 {
                     alphaFadeValue = 1;
-                    // Lives drop once per death because the scene load follows immediately in the
-                    // same step.
+                    // Lives drop once per death: the fade stays at 1, so the steps left before the
+                    // scene load skip this block.
                     PlayerPrefs.SetInt("Player Lives", PlayerPrefs.GetInt("Player Lives") - 1);
                     // Quit sends play to scene index 1 instead of restarting the current one.
                     if (Quit)

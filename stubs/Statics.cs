@@ -64,6 +64,15 @@ namespace UnityEngine
         }
     }
 
+    public enum EventType { Repaint }
+
+    /// <summary>The GUI event being handled: the loop calls OnGUI once a frame, for the repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type => EventType.Repaint;
+    }
+
     public enum KeyCode { Escape, Menu }
 
     public static class Input

@@ -169,7 +169,9 @@ public class JobTests : GameTest
         Do("wait 1.5");
         Assert.False(Get<ParticleEmitter>("Death Effect").emit);
         Assert.Equal(0.5f, GUI.drawn.Single(d => d.kind == "Texture").alpha, 1);
-        Assert.Contains("load 2 Level 1", Do("wait 0.6"));
+        // A slow frame runs many physics steps before its scene load; the life goes once.
+        for (int step = 0; step < 30; step++) Get<balldeath>("MainCube").FixedUpdate();
+        Assert.Contains("load 2 Level 1", Do("wait 0.02"));
         Assert.Equal(-1, PlayerPrefs.GetInt("Player Lives"));
     }
 
@@ -186,7 +188,8 @@ public class JobTests : GameTest
         Assert.Equal(100, Get<Transform>("Ball").position.y);
         Do("wait 1.5");
         Assert.Equal(0.5f, GUI.drawn.Single(d => d.kind == "Texture").alpha, 1);
-        Assert.Contains("load 0 Level", Do("wait 0.6"));
+        for (int step = 0; step < 30; step++) Get<BallDeathRespawn>("Death Zone").FixedUpdate();
+        Assert.Contains("load 0 Level", Do("wait 0.02"));
         Assert.Equal(-1, PlayerPrefs.GetInt("Player Lives"));
     }
 
@@ -214,7 +217,9 @@ public class JobTests : GameTest
     [Fact]
     public void Simple_pause_menu_toggles_pause_with_Escape_and_leaves_for_level_select()
     {
-        Engine.Start(("Game", () => Game.Make("Pause Menu", typeof(PauseMenu))), ("LevelSelect", () => { }));
+        (string, System.Action)[] build = { ("Game", () => Game.Make("Pause Menu", typeof(PauseMenu)).GetComponent<PauseMenu>().mainMenuSceneName = "MainMenu"),
+            ("LevelSelect", () => { }), ("MainMenu", () => { }) };
+        Engine.Start(build);
         Do("wait 0.02");
         Assert.False(Screen.showCursor);
         Do("key Escape");
@@ -226,6 +231,9 @@ public class JobTests : GameTest
         Do("press Option 3", "tap");
         Assert.False(Drawn("Option 1"));
         Assert.Contains("load 1 LevelSelect", Do("press Level Select"));
+        Assert.Equal(1, Time.timeScale);
+        Engine.Start(build);
+        Assert.Contains("load 2 MainMenu", Do("key Escape", "press Main Menu"));
         Assert.Equal(1, Time.timeScale);
     }
 
