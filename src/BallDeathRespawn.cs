@@ -26,9 +26,8 @@ public class BallDeathRespawn : MonoBehaviour
     {
         // Place the effect where the ball died before the ball is parked out of play at y 100.
         objDeathEffect.transform.position = objBall.transform.position;
-        int num = 100;
         Vector3 position = objBall.transform.position;
-        position.y = num;
+        position.y = 100;
         objBall.transform.position = position;
         objBall.rigidbody.velocity = Vector3.zero;
         objBall.rigidbody.angularVelocity = Vector3.zero;
@@ -71,9 +70,8 @@ public class BallDeathRespawn : MonoBehaviour
         // re-arming every step.
         if (!(objBall.transform.position.y >= -20) && !reset)
         {
-            int num = 100;
             Vector3 position = objBall.transform.position;
-            position.y = num;
+            position.y = 100;
             objBall.transform.position = position;
             reset = true;
             Timer = 6f;

@@ -39,7 +39,7 @@ public class GoalLightScript : MonoBehaviour
 
 	private bool Tapped;
 
-	private bool Started1;
+	private bool RecordAnchored;
 
 	public virtual void Start()
 	{
@@ -72,7 +72,6 @@ public class GoalLightScript : MonoBehaviour
 				}
 			}
 		}
-		float obj;
 		// The ball rises at one unit per second with the camera target locked to it. After two
 		// seconds the effect emitter turns on and the rise switches to LightSpeed in the same
 		// frame.
@@ -80,9 +79,8 @@ public class GoalLightScript : MonoBehaviour
 		{
 			objCameraFollow.transform.position = objBall.transform.position;
 			Counter += 1 * Time.deltaTime;
-			obj = objBall.transform.position.y + 1 * Time.deltaTime;
 			Vector3 position = objBall.transform.position;
-			position.y = obj;
+			position.y += 1 * Time.deltaTime;
 			objBall.transform.position = position;
 			if (Counter > 2f)
 			{
@@ -94,14 +92,12 @@ public class GoalLightScript : MonoBehaviour
 				LightSpeed = true;
 			}
 		}
-		float obj2;
 		if (LightSpeed)
 		{
 			// LightSpeed climbs at 50 units per second. OnGUI starts the fade to black once the
 			// ball passes y = 100.
-			obj2 = objBall.transform.position.y + 50 * Time.deltaTime;
 			Vector3 position = objBall.transform.position;
-			position.y = obj2;
+			position.y += 50 * Time.deltaTime;
 			objBall.transform.position = position;
 		}
 	}
@@ -153,19 +149,18 @@ public class GoalLightScript : MonoBehaviour
 		{
 			return;
 		}
-		if (!Started1)
+		if (!RecordAnchored)
 		{
-			Started1 = true;
+			RecordAnchored = true;
 			GameObject.Find("Text_Level").guiText.anchor = TextAnchor.UpperCenter;
 		}
-		int @int = PlayerPrefs.GetInt("Lowest Time " + (-1 + Application.loadedLevel).ToString());
+		int lowestTime = PlayerPrefs.GetInt("Lowest Time " + (-1 + Application.loadedLevel).ToString());
 		// Splits the stored seconds, for example 125 into "02m 05s".
-		int num = @int / 60;
-		int num2 = @int - num * 60;
-		GameObject.Find("Text_Level").guiText.text = "New Record!\n" + num.ToString("00") + "m " + num2.ToString("00") + "s";
-		float obj = alphaFadeValue1;
+		int minutes = lowestTime / 60;
+		int seconds = lowestTime - minutes * 60;
+		GameObject.Find("Text_Level").guiText.text = "New Record!\n" + minutes.ToString("00") + "m " + seconds.ToString("00") + "s";
 		Color color = GameObject.Find("Text_Level").guiText.material.color;
-		color.a = obj;
+		color.a = alphaFadeValue1;
 		GameObject.Find("Text_Level").guiText.material.color = color;
 		// The record text fades out over four seconds and stays at zero alpha.
 		alphaFadeValue1 -= 0.25f * Time.deltaTime;

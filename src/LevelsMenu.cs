@@ -109,14 +109,12 @@ public class LevelsMenu : MonoBehaviour
 					// text is hidden while paused.
 					savedLevelalpha = LevelText.guiText.material.color.a;
 					savedCounteralpha = CounterText.guiText.material.color.a;
-					float num = 1f;
-					Color color = LevelText.guiText.material.color;
-					color.a = num;
-					LevelText.guiText.material.color = color;
-					float num3 = 0f;
-					Color color3 = CounterText.guiText.material.color;
-					color3.a = num3;
-					CounterText.guiText.material.color = color3;
+					Color levelColor = LevelText.guiText.material.color;
+					levelColor.a = 1f;
+					LevelText.guiText.material.color = levelColor;
+					Color counterColor = CounterText.guiText.material.color;
+					counterColor.a = 0f;
+					CounterText.guiText.material.color = counterColor;
 					CounterText.active = false;
 					pauseEnabled = true;
 					// This records whether time was already frozen, for example by the opening
@@ -135,14 +133,12 @@ public class LevelsMenu : MonoBehaviour
 				}
 				else
 				{
-					float num5 = savedLevelalpha;
-					Color color5 = LevelText.guiText.material.color;
-					color5.a = num5;
-					LevelText.guiText.material.color = color5;
-					float num7 = savedCounteralpha;
-					Color color7 = CounterText.guiText.material.color;
-					color7.a = num7;
-					CounterText.guiText.material.color = color7;
+					Color levelColor = LevelText.guiText.material.color;
+					levelColor.a = savedLevelalpha;
+					LevelText.guiText.material.color = levelColor;
+					Color counterColor = CounterText.guiText.material.color;
+					counterColor.a = savedCounteralpha;
+					CounterText.guiText.material.color = counterColor;
 					CounterText.active = true;
 					pauseEnabled = false;
 					if (!alreadyPaused)
@@ -158,14 +154,12 @@ public class LevelsMenu : MonoBehaviour
 				{
 					if (GUI.Button(new Rect(Screen.width / 2 - 200, Screen.height / 6 * 2, 400f, 50f), "Resume"))
 					{
-						float num9 = savedLevelalpha;
-						Color color9 = LevelText.guiText.material.color;
-						color9.a = num9;
-						LevelText.guiText.material.color = color9;
-						float num11 = savedCounteralpha;
-						Color color11 = CounterText.guiText.material.color;
-						color11.a = num11;
-						CounterText.guiText.material.color = color11;
+						Color levelColor = LevelText.guiText.material.color;
+						levelColor.a = savedLevelalpha;
+						LevelText.guiText.material.color = levelColor;
+						Color counterColor = CounterText.guiText.material.color;
+						counterColor.a = savedCounteralpha;
+						CounterText.guiText.material.color = counterColor;
 						CounterText.active = true;
 						pauseEnabled = false;
 						if (!alreadyPaused)
@@ -271,9 +265,8 @@ public class LevelsMenu : MonoBehaviour
 	{
 		// Parks the ball at y = 100 with its motion and gravity stopped, and makes the main cube
 		// kinematic.
-		int num = 100;
 		Vector3 position = objBall.transform.position;
-		position.y = num;
+		position.y = 100;
 		objBall.transform.position = position;
 		objBall.rigidbody.velocity = Vector3.zero;
 		objBall.rigidbody.angularVelocity = Vector3.zero;

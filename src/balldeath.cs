@@ -27,9 +27,8 @@ public class balldeath : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         objDeathEffect.transform.position = objBall.transform.position;
-        int num = 100;
         Vector3 position = objBall.transform.position;
-        position.y = num;
+        position.y = 100;
         objBall.transform.position = position;
         objBall.rigidbody.velocity = Vector3.zero;
         objBall.rigidbody.angularVelocity = Vector3.zero;
@@ -79,9 +78,8 @@ public class balldeath : MonoBehaviour
         // before reload.
         if (!(objBall.transform.position.y >= -20) && !reset)
         {
-            int num = 100;
             Vector3 position = objBall.transform.position;
-            position.y = num;
+            position.y = 100;
             objBall.transform.position = position;
             reset = true;
             Timer = 6f;
