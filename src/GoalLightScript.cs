@@ -108,14 +108,14 @@ public class GoalLightScript : MonoBehaviour
 		{
 			// Records are keyed by scene index minus one, and six seconds are taken off the level
 			// time. For example, 75.9 s in scene 3 is stored as 69 under "Lowest Time 2".
-			if (!PlayerPrefs.HasKey("Lowest Time " + (-1 + Application.loadedLevel).ToString()))
+			if (!PlayerPrefs.HasKey("Lowest Time " + (Application.loadedLevel - 1)))
 			{
-				PlayerPrefs.SetInt("Lowest Time " + (-1 + Application.loadedLevel).ToString(), (int)(Time.timeSinceLevelLoad - 6f));
+				PlayerPrefs.SetInt("Lowest Time " + (Application.loadedLevel - 1), (int)(Time.timeSinceLevelLoad - 6f));
 				HighScore = true;
 			}
-			else if (PlayerPrefs.GetInt("Lowest Time " + (-1 + Application.loadedLevel).ToString()) > Time.timeSinceLevelLoad - 6f)
+			else if (PlayerPrefs.GetInt("Lowest Time " + (Application.loadedLevel - 1)) > Time.timeSinceLevelLoad - 6f)
 			{
-				PlayerPrefs.SetInt("Lowest Time " + (-1 + Application.loadedLevel).ToString(), (int)(Time.timeSinceLevelLoad - 6f));
+				PlayerPrefs.SetInt("Lowest Time " + (Application.loadedLevel - 1), (int)(Time.timeSinceLevelLoad - 6f));
 				HighScore = true;
 			}
 			animation.Play("GoalLightOn");
@@ -142,7 +142,7 @@ public class GoalLightScript : MonoBehaviour
 			if (!(alphaFadeValue < 1f))
 			{
 				alphaFadeValue = 1f;
-				Application.LoadLevel(1 + Application.loadedLevel);
+				Application.LoadLevel(Application.loadedLevel + 1);
 			}
 		}
 		if (!HighScore)
@@ -154,7 +154,7 @@ public class GoalLightScript : MonoBehaviour
 			RecordAnchored = true;
 			GameObject.Find("Text_Level").guiText.anchor = TextAnchor.UpperCenter;
 		}
-		int lowestTime = PlayerPrefs.GetInt("Lowest Time " + (-1 + Application.loadedLevel).ToString());
+		int lowestTime = PlayerPrefs.GetInt("Lowest Time " + (Application.loadedLevel - 1));
 		// Splits the stored seconds, for example 125 into "02m 05s".
 		int minutes = lowestTime / 60;
 		int seconds = lowestTime - minutes * 60;

@@ -81,7 +81,7 @@ public class LevelsMenu : MonoBehaviour
 	{
 		// Escape only counts after the first click, outside the last scene, and while not
 		// quitting. OnGUI applies the same checks to the Menu key.
-		if (Input.GetKeyDown(KeyCode.Menu) || (Input.GetKeyDown(KeyCode.Escape) && Application.loadedLevel < -1 + Application.levelCount && Starting && !Quitting))
+		if (Input.GetKeyDown(KeyCode.Menu) || (Input.GetKeyDown(KeyCode.Escape) && Application.loadedLevel < Application.levelCount - 1 && Starting && !Quitting))
 		{
 			PausePressed = true;
 		}
@@ -93,7 +93,6 @@ public class LevelsMenu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin.box.font = pauseMenuFont;
 		GUI.skin.button.font = pauseMenuFont;
 		GUI.skin = customSkinMed;
@@ -101,7 +100,7 @@ public class LevelsMenu : MonoBehaviour
 		{
 			// An invisible button over the lower-right third of the screen toggles pause under the
 			// same conditions as the keys.
-			if (((PausePressed || GUI.Button(new Rect(Screen.width / 3 * 2, Screen.height / 2, Screen.width / 3, Screen.height / 2), string.Empty)) && Application.loadedLevel < -1 + Application.levelCount && Starting) && !Quitting)
+			if (((PausePressed || GUI.Button(new Rect(Screen.width / 3 * 2, Screen.height / 2, Screen.width / 3, Screen.height / 2), string.Empty)) && Application.loadedLevel < Application.levelCount - 1 && Starting) && !Quitting)
 			{
 				if (!pauseEnabled)
 				{
@@ -147,8 +146,7 @@ public class LevelsMenu : MonoBehaviour
 					}
 				}
 			}
-			// The flag is always true, so this is simply a check for pauseEnabled.
-			if (pauseEnabled == flag)
+			if (pauseEnabled)
 			{
 				if (menuSelect == 0)
 				{

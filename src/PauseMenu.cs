@@ -25,10 +25,8 @@ public class PauseMenu : MonoBehaviour
 
     public virtual void Update()
     {
-        // pausable is always true, so comparisons with it are plain truth tests.
-        var pausable = true;
         if (Input.GetKeyDown(KeyCode.Escape))
-            if (pauseEnabled == pausable)
+            if (pauseEnabled)
             {
                 pauseEnabled = false;
                 Time.timeScale = 1f;
@@ -47,10 +45,9 @@ public class PauseMenu : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var pausable = true;
         GUI.skin.box.font = pauseMenuFont;
         GUI.skin.button.font = pauseMenuFont;
-        if (pauseEnabled == pausable)
+        if (pauseEnabled)
         {
             if (GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 - 100, 250f, 50f), "Main Menu"))
             {
@@ -69,7 +66,7 @@ public class PauseMenu : MonoBehaviour
                 if (!showGraphicsDropDown)
                     showGraphicsDropDown = true;
                 else showGraphicsDropDown = false;
-            if (showGraphicsDropDown == pausable)
+            if (showGraphicsDropDown)
             {
                 if (GUI.Button(new Rect(Screen.width/2 + 150, Screen.height/2, 250f, 50f), "Option 1"))
                     showGraphicsDropDown = false;
