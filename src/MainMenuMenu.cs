@@ -71,20 +71,20 @@ public class MainMenuMenu : MonoBehaviour
         // same mapping is applied again when the options slider changes.
         if (Background == 1)
         {
-            (Aura.particleEmitter as Component).renderer.enabled = false;
-            (Stars.transform.particleSystem as Component).renderer.enabled = false;
+            Aura.particleEmitter.renderer.enabled = false;
+            Stars.transform.particleSystem.renderer.enabled = false;
         }
 
         if (Background == 2)
         {
-            (Aura.particleEmitter as Component).renderer.enabled = false;
-            (Stars.transform.particleSystem as Component).renderer.enabled = true;
+            Aura.particleEmitter.renderer.enabled = false;
+            Stars.transform.particleSystem.renderer.enabled = true;
         }
 
         if (Background == 3)
         {
-            (Aura.particleEmitter as Component).renderer.enabled = true;
-            (Stars.transform.particleSystem as Component).renderer.enabled = true;
+            Aura.particleEmitter.renderer.enabled = true;
+            Stars.transform.particleSystem.renderer.enabled = true;
         }
     }
 
@@ -256,20 +256,20 @@ public class MainMenuMenu : MonoBehaviour
                 menuSelect = 0;
             if (Background == 1)
             {
-                (Aura.particleEmitter as Component).renderer.enabled = false;
-                (Stars.transform.particleSystem as Component).renderer.enabled = false;
+                Aura.particleEmitter.renderer.enabled = false;
+                Stars.transform.particleSystem.renderer.enabled = false;
             }
 
             if (Background == 2)
             {
-                (Aura.particleEmitter as Component).renderer.enabled = false;
-                (Stars.transform.particleSystem as Component).renderer.enabled = true;
+                Aura.particleEmitter.renderer.enabled = false;
+                Stars.transform.particleSystem.renderer.enabled = true;
             }
 
             if (Background == 3)
             {
-                (Aura.particleEmitter as Component).renderer.enabled = true;
-                (Stars.transform.particleSystem as Component).renderer.enabled = true;
+                Aura.particleEmitter.renderer.enabled = true;
+                Stars.transform.particleSystem.renderer.enabled = true;
             }
         }
     }
