@@ -18,10 +18,10 @@ public class Control : MonoBehaviour {
 	public float Timer;
 
 	void Start () {
-		GameObject GameObj1 = GameObject.Find ("Left Arrow");
-		GameObject GameObj2 = GameObject.Find ("Right Arrow");		
-		if (GameObj1 != null) GameObj1.gameObject.active = false;
-		if (GameObj2 != null) GameObj2.gameObject.active = false;
+		GameObject leftArrow = GameObject.Find ("Left Arrow");
+		GameObject rightArrow = GameObject.Find ("Right Arrow");		
+		if (leftArrow != null) leftArrow.gameObject.active = false;
+		if (rightArrow != null) rightArrow.gameObject.active = false;
 		Vector3 timePosition = GameObject.Find("Time").transform.position;
 		timePosition.z = 0;
 		GameObject.Find("Time").transform.position = timePosition;

@@ -180,42 +180,42 @@ public class LevelsMenu : MonoBehaviour
 					GUI.skin = customSkinSml;
 					GUI.Button(new Rect(Screen.width / 4, Screen.height / 12 * 4, Screen.width / 2, 50f), "Sensitivity");
 					GUI.Button(new Rect(Screen.width / 4, Screen.height / 12 * 7, Screen.width / 2, 50f), "Background");
-					string text = null;
-					string text2 = null;
+					string sensitivityText = null;
+					string backgroundText = null;
 					if (Sensitivity == 1)
 					{
-						text = "Very Low";
+						sensitivityText = "Very Low";
 					}
 					if (Sensitivity == 2)
 					{
-						text = "Low";
+						sensitivityText = "Low";
 					}
 					if (Sensitivity == 3)
 					{
-						text = "Medium";
+						sensitivityText = "Medium";
 					}
 					if (Sensitivity == 4)
 					{
-						text = "High";
+						sensitivityText = "High";
 					}
 					if (Sensitivity == 5)
 					{
-						text = "Very High";
+						sensitivityText = "Very High";
 					}
 					if (Background == 1)
 					{
-						text2 = "Off";
+						backgroundText = "Off";
 					}
 					if (Background == 2)
 					{
-						text2 = "Low";
+						backgroundText = "Low";
 					}
 					if (Background == 3)
 					{
-						text2 = "High";
+						backgroundText = "High";
 					}
-					GUI.Label(new Rect(Screen.width / 8 * 5 + 10, Screen.height / 12 * 5.5f, Screen.width / 3, 50f), text);
-					GUI.Label(new Rect(Screen.width / 8 * 5 + 10, Screen.height / 12 * 8.5f, Screen.width / 3, 50f), text2);
+					GUI.Label(new Rect(Screen.width / 8 * 5 + 10, Screen.height / 12 * 5.5f, Screen.width / 3, 50f), sensitivityText);
+					GUI.Label(new Rect(Screen.width / 8 * 5 + 10, Screen.height / 12 * 8.5f, Screen.width / 3, 50f), backgroundText);
 					GUI.skin = customSkinMed;
 					// The slider returns a float and the cast truncates it, so a value reaches 5
 					// or 3 only at the far right. Both settings are saved on every OnGUI call

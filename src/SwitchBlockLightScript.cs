@@ -14,9 +14,9 @@ public partial class SwitchBlockLightScript : MonoBehaviour
     {
         internal SwitchBlockLightScript owner;
 
-        public SwitchBlockLightGenerator(SwitchBlockLightScript self_)
+        public SwitchBlockLightGenerator(SwitchBlockLightScript owner)
         {
-            owner = self_;
+            this.owner = owner;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
@@ -29,9 +29,9 @@ public partial class SwitchBlockLightScript : MonoBehaviour
         {
             internal SwitchBlockLightScript owner;
 
-            public SwitchBlockLightEnumerator(SwitchBlockLightScript self_)
+            public SwitchBlockLightEnumerator(SwitchBlockLightScript owner)
             {
-                owner = self_;
+                this.owner = owner;
             }
 
             /// <summary>

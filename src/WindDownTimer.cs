@@ -12,7 +12,7 @@ public class WindDownTimer : MonoBehaviour {
 	void Update () {
 	//Score from timer
 		Component GoalLScript = Goal.GetComponent ("GoalLightScript");
-		bool Background = ((GoalLightScript)GoalLScript).StartCounter;
+		bool GoalReached = ((GoalLightScript)GoalLScript).StartCounter;
 		
 		// Nothing changes before the first tap.
 		if(Input.GetMouseButtonUp(0)) Tapped = true;
@@ -31,7 +31,7 @@ public class WindDownTimer : MonoBehaviour {
 			// After four seconds, and while the goal script's StartCounter is not set, elapsed play
 			// time replaces the wind-down; minutes and seconds are measured from six, seconds
 			// clamped to 0 to 60.
-			if((Time.timeSinceLevelLoad >= 4) && !Background){
+			if((Time.timeSinceLevelLoad >= 4) && !GoalReached){
 		    	Minutes = (int)((Time.timeSinceLevelLoad - 6)/ 60);
 		 		Seconds = (int)Mathf.Clamp((Time.timeSinceLevelLoad) - (Minutes * 60 + 6), 0, 60) ;
 	 		}
