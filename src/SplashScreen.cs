@@ -18,14 +18,8 @@ public class SplashScreen : MonoBehaviour
     {
         Rect inset = guiTexture.pixelInset;
         inset.x = -(Screen.height*1.7777f/2);
-        guiTexture.pixelInset = inset;
-        inset = guiTexture.pixelInset;
         inset.y = -Screen.height/2;
-        guiTexture.pixelInset = inset;
-        inset = guiTexture.pixelInset;
         inset.width = Screen.height*1.7777f;
-        guiTexture.pixelInset = inset;
-        inset = guiTexture.pixelInset;
         inset.height = Screen.height;
         guiTexture.pixelInset = inset;
     }

@@ -31,8 +31,6 @@ public class Tipsfollow : MonoBehaviour
         translatedY = ScreenLocation.y/Screen.height;
         Vector3 position = transform.position;
         position.x = translatedX;
-        transform.position = position;
-        position = transform.position;
         position.y = translatedY;
         transform.position = position;
     }
