@@ -18,10 +18,6 @@ public class BallDeathRespawn : MonoBehaviour
 
     public bool dead = false;
 
-    public BallDeathRespawn()
-    {
-    }
-
     public virtual void OnTriggerEnter(Collider other)
     {
         // Place the effect where the ball died before the ball is parked out of play at y 100.

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class attachtomaincamera : MonoBehaviour
 {
-    public attachtomaincamera()
-    {
-    }
-
     public virtual void Start()
     {
         // Needs an active object named "Main Camera" at start; parenting keeps this overlay fixed

@@ -20,10 +20,6 @@ public class balldeath : MonoBehaviour
 
     public bool Quit = false;
 
-    public balldeath()
-    {
-    }
-
     public virtual void OnTriggerEnter(Collider other)
     {
         objDeathEffect.transform.position = objBall.transform.position;

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class guicameradetach : MonoBehaviour
 {
-    public guicameradetach()
-    {
-    }
-
     public virtual void Start()
     {
         // Unparents at start so this object stays put in the world instead of following its former

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class triangleblocklightscript : MonoBehaviour
 {
-    public triangleblocklightscript()
-    {
-    }
-
     public virtual void OnTriggerEnter(Collider other)
     {
         // The parent must have an Animation with a clip named "BlockLightOn"; any collider
