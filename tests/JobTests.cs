@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of ../shared/JOBS.md, in its order.</summary>
+/// <summary>One test a job the game does, from the splash to the screen kept awake.</summary>
 public class JobTests : GameTest
 {
     [Fact]
